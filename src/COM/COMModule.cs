@@ -11,9 +11,6 @@ using System.Management;
 
 namespace EjViewer.COM
 {
-	internal delegate void VerifySHACompletedEventHandler(object sender, VerifySHACompletedEventArgs e);
-    internal delegate void VerifyDaySHACompletedEventHandler(object sender, VerifySHACompletedEventArgs e);
-    internal delegate void COMModuleStatusChangedEventHandler(object sender, EventArgs e);
 
     /// <summary>
     /// Klasa odpowiedzialna za komunikację z drukarką. 

@@ -13,6 +13,10 @@ namespace EjViewer.COM
         /// </summary>
         public const string UNKNOWN_DEVICE = "Nieznane urządzenie";
 
+        public const byte stx = 0x02;
+        public const byte etx = 0x03;
+        public const byte ack = 0x06;
+
         /// <summary>
         /// Model could be determined from its Unique Number.
         /// </summary>

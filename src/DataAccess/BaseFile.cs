@@ -14,6 +14,11 @@ namespace EjViewer.DataAccess
     {
         public const string FILE_ERROR_FORMAT = "{0}\n{1}";
 
+        /// <summary>
+        /// Capacity of a date and time text, "dd.MM.yyyy HH:mm:ss".
+        /// </summary>
+        protected const int TEXT_CAPACITY = 19;
+
         protected string carrierFolderPath;
 
         public string CarrierFolderPath

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Globalization;
 using EjViewer.Data;
 using EjViewer.Text;
-using EjViewer.ControlLibrary;
 
 namespace EjViewer.DataAccess
 {

@@ -90,7 +90,7 @@ namespace EjViewer.DataAccess
 						// Removes the index file name from the full path, leaving the carrier
 						// folder with its trailing backslash.
 						fileItem.CarrierPath = fullFilePath.Replace(INDEX_FILE_NAME, "");
-						fileItem.VerifiedXMLFile = fileItem.VerifiedPerSpecimen = fileItem.VerifiedPerModel = VerifiedStatus.NotVerified;
+						fileItem.VerifiedXMLFile = fileItem.VerifiedPerSpecimen = fileItem.VerifiedPerModel = VerifiedStatus.Unknown;
 
 						sbDate.Length = 0;
 						sbTime.Length = 0;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using EjViewer.Exceptions;
 using EjViewer.LogTools;
 
 namespace EjViewer.DataAccess

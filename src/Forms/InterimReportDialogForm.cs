@@ -442,9 +442,9 @@ namespace EjViewer.Forms
                     // A report needs verification if its XML file is not verified, or if neither
                     // the per-model nor the per-specimen check has passed. Either one of those two
                     // is enough.
-                    if ((fileItem.VerifiedXMLFile != VerifyStatus.Verified)
-                        || ((fileItem.VerifiedPerModel != VerifyStatus.Verified)
-                            && (fileItem.VerifiedPerSpecimen != VerifyStatus.Verified))
+                    if ((fileItem.VerifiedXMLFile != VerifiedStatus.Valid)
+                        || ((fileItem.VerifiedPerModel != VerifiedStatus.Valid)
+                            && (fileItem.VerifiedPerSpecimen != VerifiedStatus.Valid))
                     )
                     {
                         return true;

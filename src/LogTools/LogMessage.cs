@@ -48,6 +48,11 @@ namespace EjViewer.LogTools
         #endregion
 
         #region Constructors
+        public LogMessage(LogArea area, LogType type, String message)
+            : this(area, type, message, LogTarget.Default)
+        {
+        }
+
         /// <summary>
         /// Target selects the file: Default goes to Logs.log and COM to COMLogs.log; other values
         /// are not written.

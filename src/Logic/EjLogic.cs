@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using EjViewer.Data;
 using EjViewer.SHA;
 using EjViewer.Text;
-using EjViewer.Util;
 using EjViewer.Logic;
 using EjViewer.DataAccess;
 

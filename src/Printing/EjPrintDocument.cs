@@ -7,6 +7,7 @@ using System.Reflection;
 using EjViewer.Reports;
 using EjViewer.Forms;
 using EjViewer.Text;
+using EjViewer.Data;
 
 namespace EjViewer.Printing
 {
@@ -202,7 +203,7 @@ namespace EjViewer.Printing
             if (Program.MainForm != null && Program.MainForm.GetCurrentFileItem() != null
                 && !Program.MainForm.GetCurrentFileItem().CorruptedFile)
             {
-                if (Program.MainForm.GetCurrentFileItem().VerifiedPerModel == VerifiedState.NotVerified || Program.MainForm.GetCurrentFileItem().VerifiedPerSpecimen == VerifiedState.NotVerified)
+                if (Program.MainForm.GetCurrentFileItem().VerifiedPerModel == VerifiedStatus.Valid || Program.MainForm.GetCurrentFileItem().VerifiedPerSpecimen == VerifiedStatus.Valid)
                     notVerified = true;
             }
             if (Reports.InterimReport.interimreport)

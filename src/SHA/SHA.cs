@@ -9,6 +9,8 @@ namespace EjViewer.SHA
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct SHA1Context
     {
+        public const int HashLength = 20;
+
         /// <summary>
         /// Each array must hold exactly SizeConst elements before marshalling.
         /// </summary>
