@@ -389,6 +389,16 @@ namespace EjViewer.COM
                     port.DataReceived += new SerialDataReceivedEventHandler(connectionPort_DataReceived);
                     port.ErrorReceived += new SerialErrorReceivedEventHandler(connectionPort_ErrorReceived);
 
+                    // Mono never raises DataReceived, so there a thread reads the replies while
+                    // this port stays open.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        SerialPort openedPort = port;
+                        Thread reader = new Thread(() => { while (openedPort.IsOpen) { CheckResponse(); Thread.Sleep(5); } });
+                        reader.IsBackground = true;
+                        reader.Start();
+                    }
+
                     DeviceInfo deviceInfo;
                     error = IdentifyDevice(out deviceInfo);
                     // If the legacy identify reply named an unknown device code,
@@ -1306,6 +1316,7 @@ namespace EjViewer.COM
 
                 responseBufferIndex = 0;
                 Array.Clear(responseBuffer, 0, responseBuffer.Length);
+                currentSequence = ControlSequence.GetUniqueNumber;
                 SendSequence(sequence);
 
                 byte response;

@@ -22,7 +22,7 @@ namespace EjViewer.Tests
 
             Assert.Equal("ABC12345678-01", carrier.CarrierLabel);
             Assert.Equal("ABC12345678", carrier.DeviceSerial);
-            Assert.Equal(new[] { 1, 2, 3 }, carrier.FileItems.ConvertAll(f => f.DayNumber));
+            Assert.Equal(new[] { 1, 2, 3 }, carrier.FileItems.ConvertAll(f => f.DayNumber).ToArray());
             Assert.Equal(new DateTime(2024, 3, 4, 7, 58, 12), carrier.FileItems[0].BeginDate);
             Assert.Equal("00000001.dat", carrier.FileItems[0].DatFileName);
             Assert.Equal(3, carrier.DayCloseItems.Count);
