@@ -459,6 +459,7 @@ namespace EjViewer.Forms
       using (InterimReportDialogForm dlg = new InterimReportDialogForm(carriers))
         dlg.ShowDialog(this);
       // The missing-carriers dialog may have loaded cards.
+      searchHelper.SettingsChanged = true;
       RefreshCarriers();
     }
 
