@@ -151,5 +151,34 @@ namespace EjViewer.Tests
                 Assert.False(register.Printed("13,48"));
             }
         }
+
+        [Fact]
+        public void MainWindow_PrintsTheDayReportOrTheWholeDayFromTheRegistersCard()
+        {
+            if (!COMModule.IsOpen)
+                Connect(register.Port);
+            using (EjViewerForm form = new EjViewerForm())
+            {
+                form.Show();
+                form.OpenCarrier(DataAccessTests.CardPath("card2"));
+                TreeView tree = MainWindowTests.Find<TreeView>(form, "carriersTreeView");
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                MainWindowTests.Find<ListView>(form, "printsListView").Items[4].Selected = true;
+
+                Assert.Null(form.PrintFromSDCard());
+                for (int i = 0; i < 50 && !register.Printed("nr wydr. 0038"); i++)
+                    Thread.Sleep(100);
+                Assert.True(register.Printed("RAPORT DOBOWY FISKALNY"));
+                Assert.False(register.Printed("nr wydr. 0037"));
+
+                // Selecting the day again leaves no printout selected.
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                Assert.Null(form.PrintFromSDCard());
+                for (int i = 0; i < 50 && !register.Printed("nr wydr. 0037"); i++)
+                    Thread.Sleep(100);
+                Assert.True(register.Printed("nr wydr. 0034"));
+            }
+        }
     }
 }
