@@ -122,9 +122,8 @@ namespace EjViewer.COM
                                                          ex.Message,
                                                          LogTarget.COM));
                 }
-                // If the WMI query fails, the list built from GetPortNames is dropped and an empty
-                // list is returned.
-                return new List<string>();
+                // If the WMI query fails, the list built from GetPortNames is returned.
+                return names;
             }
         }
 
@@ -404,7 +403,7 @@ namespace EjViewer.COM
                     // If the legacy identify reply named an unknown device code,
                     // ReadResponseForIdentifyDevice set newPrinter. Identification is then retried
                     // once over the STX protocol before giving up.
-                    if (deviceInfo.Model == "Nieznane urządzenie" && newPrinter == true)
+                    if (deviceInfo != null && deviceInfo.Model == "Nieznane urządzenie" && newPrinter == true)
                     {
                         mobileCR = true;
                         newPrinter = false;
@@ -1150,16 +1149,16 @@ namespace EjViewer.COM
 				string instruction = System.Text.Encoding.ASCII.GetString(instr);
 				bool instrOk = ("I1" == instruction);
 
-				// Older DF5E firmware returns the number as 18 characters from offset 7. Newer
-				// firmware returns 14 characters from offset 7, and no minimum length is checked
-				// beyond the 6 bytes above.
+				// Older DF5E firmware returns the number as the 12 characters from offset 7 up to
+				// byte 19. Newer firmware returns 14 characters from offset 7, and no minimum
+				// length is checked beyond the 6 bytes above.
 				if (!df5NewVersion)
 				{
 					if (23 <= responseBufferIndex)
 					{
 						Unique = "";
 						responseBuffer[19] = 0;
-						Unique = System.Text.Encoding.ASCII.GetString(responseBuffer, 7, 18);
+						Unique = System.Text.Encoding.ASCII.GetString(responseBuffer, 7, 12);
 
 					    error = 0x06;
 					}
@@ -1269,6 +1268,8 @@ namespace EjViewer.COM
                 {
                     byte uniqueResult = 0x02;
                     uniqueNumber = null;
+                    // ustawiamy semafory
+                    ResetWorkerSemaphore();
                     responseBufferIndex = 0;
                     Array.Clear(responseBuffer, 0, responseBuffer.Length);
                     // Stale input is discarded and the buffer cleared so that receiveSTX, which
@@ -1591,8 +1592,10 @@ namespace EjViewer.COM
                             {
                                 byte[] d;
                                 byte result = receiveSTX(out d);
-                                // A valid STX reply to a print request is not inspected further.
-                                // Any other receiveSTX result is returned as it is.
+                                // A valid STX reply to a print request is not inspected further:
+                                // it ends the single attempt as the response. Any other
+                                // receiveSTX result is returned as it is.
+                                response = result;
                                 if (result == 6)
                                         continue;
                                 else 

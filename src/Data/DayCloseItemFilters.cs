@@ -147,10 +147,9 @@ namespace EjViewer.Data
             bool conditionFirst;
             bool conditionSecond;
 
-            // Only the date part of the item is taken, but fromEndDate is used as given, so a
-            // bound that carries a time of day excludes its own day. For example, a bound of 10:00
-            // on a day rejects a midnight value from that same day.
-            if (dayCloseItem.EndDate.Date >= fromEndDate)
+            // Only the date parts are compared, so a bound that carries a time of day still
+            // includes its own day.
+            if (dayCloseItem.EndDate.Date >= fromEndDate.Date)
             {
                 conditionFirst = true;
             }

@@ -126,8 +126,8 @@ namespace EjViewer.Data
             DayCloseItemEndDateFilter endDateFilter = new DayCloseItemEndDateFilter(fromEndDate, toEndDate);
             Predicate<DayCloseItem> finder = endDateFilter.FilterByEndDateRange;
 
-            // The same date rules as DayCloseItemEndDateFilter apply here: only the item's date
-            // part is compared against bounds used exactly as given.
+            // The same date rules as DayCloseItemEndDateFilter apply here: the from bound is
+            // compared by its date part only.
             return new DayCloseItemList(this.FindAll(finder));
         }
 

@@ -516,10 +516,10 @@ namespace EjViewer.Data
         /// <param name="fileItem"></param>
         public FileItem(FileItem fileItem)
         {            
-            // This constructor copies scalar values and status fields only; it does not copy
-            // printItems, dayReportItem, meraPlus, reportDate, carrierPath, datFileSign,
-            // verifiedXMLFile, firstReceipt or lastReceipt, and those keep their defaults.
+            // This constructor copies scalar values and status fields only; printItems and
+            // dayReportItem are left to the caller.
             this.fileName = fileItem.fileName;
+            this.carrierPath = fileItem.carrierPath;
             this.beginDate = fileItem.beginDate;
             this.vatRates = fileItem.vatRates;
             this.serial = fileItem.serial;
@@ -538,7 +538,12 @@ namespace EjViewer.Data
             this.corruptedFile = fileItem.corruptedFile;
             this.invoice = fileItem.invoice;
             this.pharmacy = fileItem.pharmacy;
-            this.dataSign = fileItem.dataSign;
+            this.datFileSign = fileItem.datFileSign;
+            this.firstReceipt = fileItem.firstReceipt;
+            this.lastReceipt = fileItem.lastReceipt;
+            this.meraPlus = fileItem.meraPlus;
+            this.reportDate = fileItem.reportDate;
+            this.verifiedXMLFile = fileItem.verifiedXMLFile;
         }
     }
 }

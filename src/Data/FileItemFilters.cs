@@ -120,9 +120,9 @@ namespace EjViewer.Data
             bool conditionFirst;
             bool conditionSecond;
 
-            // Only the file's date part is compared, and fromEndDate is used as given, so a bound
-            // that carries a time of day excludes that day's midnight values.
-            if (fileItem.EndDate.Date >= fromEndDate)
+            // Only the date parts are compared, so a bound that carries a time of day still
+            // includes its own day.
+            if (fileItem.EndDate.Date >= fromEndDate.Date)
             {
                 conditionFirst = true;
             }

@@ -96,15 +96,15 @@ namespace EjViewer.DataAccess
                                     dateBuilder.Append(xmlAttribute.Value);
                                     break;
 
-                                // Dots are changed to commas before a culture-dependent parse, so
-                                // a value like "12.50" parses as 12.5 only under a culture that
-                                // uses a comma for decimals.
+                                // Dots are changed to commas and the value is read with the
+                                // Polish decimal comma whatever the current culture, so "12.50"
+                                // parses as 12.5.
                                 case HISTORY_SALES:
                                     if (xmlAttribute.Value.Contains("."))
                                     {
                                         xmlAttribute.Value = xmlAttribute.Value.Replace(".", ",");
                                     }
-                                    if (Double.TryParse(xmlAttribute.Value, out d))
+                                    if (Double.TryParse(xmlAttribute.Value, NumberStyles.Float, CultureInfo.GetCultureInfo("pl-PL"), out d))
                                     {
                                         dayCloseItem.Sales = d;
                                     }

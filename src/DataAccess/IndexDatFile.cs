@@ -262,9 +262,8 @@ namespace EjViewer.DataAccess
 									}
 								}
 							}
-							// Moves past the closing Action tag before the outer loop resumes
-							// reading.
-							reader.Skip();
+							// The reader stands on the closing Action tag; the outer loop's Read
+							// moves past it, so an Action that follows with no whitespace is read.
 
 							if (!error)
 							{

@@ -203,8 +203,8 @@ namespace EjViewer.DataAccess
 					Carrier.extendedReportMeraPlus = true;
 					Carrier.printReportPeriod = true;
 				}
-				// Version is assumed non-null here; a missing version attribute makes this throw
-				// outside the try block.
+				// Version is never null here: a missing version attribute leaves FileItem's empty
+				// string.
 				if (Carrier.extendedReport && fileItemList[0].Version.IndexOf("MC01") >= 0)
 				{
 					Carrier.extendedReportFormatDF5e = true;

@@ -730,8 +730,13 @@ namespace EjViewer.Forms
             cancelButton.Enabled = true;
             generateButton.Text = EjViewer.Text.Texts.TEXT_GENERUJ2;
 
+            // A report that failed is not offered for printing; its error is shown instead.
+            if (e.Error != null)
+            {
+                reportRichTextBox.AppendText(e.Error.Message + "\n");
+            }
             // Wyświetl okno dialogowe umożliwiające wydrukowanie raportu dobowego
-            if (!interimReport.CancelReport)
+            else if (!interimReport.CancelReport)
             {
 
                 // Informacja

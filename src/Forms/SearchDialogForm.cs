@@ -801,6 +801,8 @@ namespace EjViewer.Forms
         private bool CheckPrintsSearch()
         {
             bool result = false;
+            // The name and VAT filters are set again below only for the receipt types.
+            this.searchByItemName = this.searchByVatRates = false;
 
             if (!this.dayReportsRadioButton.Checked)
             {
@@ -923,9 +925,14 @@ namespace EjViewer.Forms
             // search finished or was stopped.
             this.SetSearchGUI(false);
 
-            // A stopped search skips every result dialog, so the form stays open with the criteria
-            // editable again.
-            if (!this.searchHelper.CancelSearch)
+            // A failed search shows its error, and a stopped one skips every result dialog, so the
+            // form stays open with the criteria editable again.
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, Texts.TEXT_WYSZUKIWANIE,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (!this.searchHelper.CancelSearch)
             {
                 if (this.searchHelper.MissingCarriers.Count > 0 && this.searchHelper.MissingCarriers.Count > 0)
                 {

@@ -276,7 +276,11 @@ namespace EjViewer.Forms
         UpdateStatusRichTextBox(Texts.TEXT_PODPIS_POPRAWNY2, Color.Green);
       }
       else
+      {
+        // The card signature is listed by the name of its file.
+        listaDobNiezweryfikowanych.Add("signatures.xml");
         UpdateStatusRichTextBox(CheckResponse(response), Color.Red);
+      }
     }
 
     private void VerifyCarriers()
@@ -427,8 +431,8 @@ namespace EjViewer.Forms
       cancelButton.Enabled = true;
       verifyLevelGroupBox.Enabled = true;
 
-      // Failures are listed even after a cancel. The success message appears only for a run that
-      // finished with no failures.
+      // Failures are listed even after a cancel. Otherwise an error that stopped the run is
+      // shown, and the success message appears only for a run that finished with no failures.
       if (listaDobNiezweryfikowanych.Count > 0)
       {
         string ls = "";
@@ -437,6 +441,10 @@ namespace EjViewer.Forms
           ls += l + "\n";
         }
         MessageBox.Show("Doby niezweryfikowane prawidłowo:\n"+ ls);
+      }
+      else if (e.Error != null)
+      {
+        MessageBox.Show(e.Error.Message);
       }
       else if (!verifyingBroken)
       {
@@ -594,7 +602,7 @@ namespace EjViewer.Forms
       this.indexDatVerifyCheckBox.Name = "indexDatVerifyCheckBox";
       this.indexDatVerifyCheckBox.Size = new Size(195, 17);
       this.indexDatVerifyCheckBox.TabIndex = 2;
-      this.indexDatVerifyCheckBox.Text = "{0} Weryfikacja xml'a doby nr: {1,4}.\n";
+      this.indexDatVerifyCheckBox.Text = "weryfikacja pliku xml dla doby";
       this.indexDatVerifyCheckBox.UseVisualStyleBackColor = true;
       this.indexDatVerifyCheckBox.Visible = false;
       this.indexDatVerifyCheckBox.CheckedChanged += new EventHandler(this.indexDatVerifyCheckBox_CheckedChanged);

@@ -145,7 +145,7 @@ namespace EjViewer.LogTools
 
         /// <summary>
         /// Pending messages are discarded, not written; the writer thread is aborted and the
-        /// finally block closes the files.
+        /// finally block closes the files. Messages added afterwards are ignored.
         /// </summary>
         public static void KillThread()
         {
@@ -154,6 +154,7 @@ namespace EjViewer.LogTools
                 return;
             }
 
+            startLog = false;
             msgQueue.Clear();
             msgQueueBuffer.Clear();
             msgToAddSemaphore.Close();

@@ -134,13 +134,14 @@ namespace EjViewer.Printing
                 int plusPos;
 
                 // Finds the first digit. If a letter precedes it and the line contains a space or
-                // dot and is not an NIP line, the line is split into text then the right-aligned
-                // number, using two print rows.
+                // dot and is not an NIP line, a report line is split into text then the
+                // right-aligned number, using two print rows. A printout's line is drawn from its
+                // chunks as one row.
                 for (plusPos = 0; plusPos < line.Length; plusPos++)
                 {
                     if (Char.IsDigit(line[plusPos]))
                     {
-                        if (plusPos > 0 && Char.IsLetter(line[plusPos - 1])
+                        if (printingReport && plusPos > 0 && Char.IsLetter(line[plusPos - 1])
                             && !line.Trim().ToUpper().StartsWith("NIP")
                             && (line.IndexOf(' ') > 0 || line.IndexOf('.') > 0))
                         {
@@ -283,7 +284,7 @@ namespace EjViewer.Printing
                         // 42-character width; drawn 5 units higher for the larger font.
                         if (text.StartsWith(Texts.TEXT_SUMA))
                         {
-                            int ls = str.LastIndexOf(' ');
+                            int ls = text.LastIndexOf(' ');
                             String vv2 = text.Substring(ls);
                             float pos1 = graphics.MeasureString(vv2, bold24Font).Width;
                             float total = graphics.MeasureString(sampleLine.Substring(0, 42), normalFont).Width;

@@ -511,7 +511,8 @@ namespace EjViewer.Reports
 
                         detailFromDate = fileItem.EndDate;
                         detailFromDayNumber = fileItem.DayNumber;
-                        cancelReceiptsNumber = receiptsNumber = 0;
+                        cancelReceiptsNumber = receiptsNumber = invoicesNumber = evalNumber = 0;
+                        evalTot = 0;
                         currentCurrency = fileItem.Currency;
 
                         vatRatesText = fileItem.VatRates;
@@ -606,9 +607,9 @@ namespace EjViewer.Reports
                 reportLines.Add(new ReportLine(EMPTY_LINE));
                 if (Carrier.extendedReport) {
                     // In extended mode a space is put after the first three characters, so
-                    // "ABC12345" prints as "ABC 12345". This requires a serial of at least 3
-                    // characters.
-                    reportLines.Add(new ReportLine(String.Format(UNIQUE_NUMBER_LINE_EX, uniqueNumber.Substring(0, 3) + " " + uniqueNumber.Substring(3))));
+                    // "ABC12345" prints as "ABC 12345". A serial shorter than three characters
+                    // prints as it is.
+                    reportLines.Add(new ReportLine(String.Format(UNIQUE_NUMBER_LINE_EX, uniqueNumber.Length >= 3 ? uniqueNumber.Substring(0, 3) + " " + uniqueNumber.Substring(3) : uniqueNumber)));
                 } else {
                     reportLines.Add(new ReportLine(String.Format(UNIQUE_NUMBER_LINE, uniqueNumber)));
                 }

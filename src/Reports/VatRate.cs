@@ -165,11 +165,11 @@ namespace EjViewer.Reports
                 // 0.0.
                 if (vatRateText.Length > 1)
                 {
-                    // With R the number starts at index 2, otherwise at index 1. Example: "A23,00"
-                    // gives 23.00 / 100 = 0.23.
+                    // With R the number starts after the R ("AR8,00" or "R8,00"), otherwise at
+                    // index 1. Example: "A23,00" gives 23.00 / 100 = 0.23.
                     if (vatRateText.Contains(LITERA_R))
                     {
-                        if (double.TryParse(vatRateText.Substring(2), out vatRateValue))
+                        if (double.TryParse(vatRateText.Substring(vatRateText.IndexOf(LITERA_R) + 1), out vatRateValue))
                         {
                             vatRateValue = vatRateValue / 100.0;
                         }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using EjViewer.COM;
 using EjViewer.Data;
 using EjViewer.Logic;
@@ -32,6 +34,21 @@ namespace EjViewer.Tests
         }
 
         [Fact]
+        public void GetCarrier_ReadsTheHistorySalesUnderACultureWithADecimalPoint()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+            try
+            {
+                Assert.Equal(56.62, EjLogic.GetCarrier(CardPath("card")).DayCloseItems[0].Sales, 6);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void GetCarrier_ReturnsNullForAFolderWithoutACard()
         {
             Assert.Null(EjLogic.GetCarrier(Path.GetTempPath()));
@@ -48,6 +65,17 @@ namespace EjViewer.Tests
             Assert.Equal(7, printItems.Count);
             foreach (PrintItem printItem in printItems)
                 Assert.Equal(printItem.PrintSha, EjLogic.GetPrintSha(carrier.CarrierFolderPath, day.DatFileName, printItem.BeginPosition, printItem.EndPosition));
+        }
+
+        [Fact]
+        public void GetPrintItems_ReadsAnActionThatFollowsTheLastWithoutWhitespace()
+        {
+            string card = Path.Combine(Path.GetTempPath(), "ej-compact-day");
+            MainWindowTests.CopyCard(CardPath("card"), card);
+            string day = Path.Combine(card, "00000001.xml");
+            File.WriteAllText(day, File.ReadAllText(day).Replace("</Action>\n  <Action", "</Action><Action"));
+
+            Assert.Equal(7, EjLogic.GetPrintItems(card, EjLogic.GetCarrier(card).FileItems[0]).Count);
         }
 
         [Fact]

@@ -45,6 +45,38 @@ namespace EjViewer.Tests
             }
         }
 
+        /// <summary>
+        /// A printout of the same line count times, as EjViewerForm.CreatePrintDocument builds it.
+        /// </summary>
+        private static EjPrintDocument Printout(int count, params string[] chunks)
+        {
+            EjPrintDocument document = new EjPrintDocument();
+            document.ReportLines = new List<ReportLine>();
+            document.x10Lines = new List<X10Line>();
+            for (int i = 0; i < count; i++)
+            {
+                X10Line line = new X10Line();
+                for (int c = 0; c < chunks.Length; c += 2)
+                    line.addLine(chunks[c], byte.Parse(chunks[c + 1]));
+                document.ReportLines.Add(new ReportLine(string.Concat(line.printLine.Select(chunk => chunk.txt))));
+                document.x10Lines.Add(line);
+            }
+            return document;
+        }
+
+        [Fact]
+        public void PrintedSumaLine_FollowedByPaddingInTheNormalFontIsPrinted()
+        {
+            Assert.Equal(1, Pages(Printout(1, "SUMA PLN                           17,06", "33", "  ", "0")));
+        }
+
+        [Fact]
+        public void PrintedPrintout_TakesOneRowForALineThatAReportWouldSplit()
+        {
+            // A letter before the first digit splits a report's line into two rows.
+            Assert.Equal(Pages(Printout(150, "Kasa 1   Paragon nr 2", "0")), Pages(Printout(150, "Kasa1   Paragon nr 2", "0")));
+        }
+
         [Fact]
         public void PrintedHistoryReport_TakesAsManyPagesAsItsLinesNeed()
         {

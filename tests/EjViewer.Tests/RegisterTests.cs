@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -68,15 +69,20 @@ namespace EjViewer.Tests
                 return dlg.Connect();
         }
 
-        private void Verify(CarrierList carriers, bool perModel)
+        /// <summary>
+        /// Runs the dialog's verification and returns what its closing message lists.
+        /// </summary>
+        private List<string> Verify(CarrierList carriers, bool perModel, bool cardSignature = false)
         {
             if (!COMModule.IsOpen)
                 Connect(register.Port);
             using (VerifyDialogForm dlg = new VerifyDialogForm())
             {
                 dlg.Carriers = carriers;
+                dlg.VerifyCarrierSignature = cardSignature;
                 ((RadioButton)dlg.Controls.Find("specimenRadioButton", true)[0]).Checked = !perModel;
                 typeof(VerifyDialogForm).GetMethod("VerifyCarriers", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+                return (List<string>)typeof(VerifyDialogForm).GetField("listaDobNiezweryfikowanych", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
             }
         }
 
@@ -112,6 +118,21 @@ namespace EjViewer.Tests
 
             Assert.All(carriers[0].FileItems, day => Assert.Equal(VerifiedStatus.Valid, day.VerifiedPerModel));
             Assert.Equal(new[] { VerifiedStatus.Valid, VerifiedStatus.Invalid, VerifiedStatus.Valid }, carriers[1].FileItems.ConvertAll(day => day.VerifiedPerModel).ToArray());
+        }
+
+        [Fact]
+        public void VerifyPerModel_ListsTheCardWhoseSignatureIsWrong()
+        {
+            string changed = Path.Combine(Path.GetTempPath(), "ej-changed-signature");
+            MainWindowTests.CopyCard(DataAccessTests.CardPath("card"), changed);
+            string signatures = Path.Combine(changed, "signatures.xml");
+            File.WriteAllText(signatures, File.ReadAllText(signatures).Replace("152DCB", "152DCC"));
+            CarrierList carriers = new CarrierList();
+            carriers.Add(EjLogic.GetCarrier(DataAccessTests.CardPath("card")));
+            carriers.Add(EjLogic.GetCarrier(changed));
+
+            Assert.Equal(new[] { "signatures.xml" }, Verify(carriers, true, true).ToArray());
+            Assert.All(carriers[1].FileItems, day => Assert.Equal(VerifiedStatus.Valid, day.VerifiedPerModel));
         }
 
         [Fact]

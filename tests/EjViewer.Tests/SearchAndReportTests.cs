@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using EjViewer.Data;
 using EjViewer.Forms;
 using EjViewer.Logic;
@@ -40,18 +42,39 @@ namespace EjViewer.Tests
             return searchHelper.FoundCarriers.SelectMany(c => c.FileItems).SelectMany(f => f.PrintItems).Select(p => p.NPrintouts).ToList();
         }
 
+        /// <summary>
+        /// What the search dialog's button does: checks the criteria, hands them to the helper and
+        /// runs its search.
+        /// </summary>
+        private static void Search(SearchDialogForm dlg, SearchHelper searchHelper)
+        {
+            foreach (string method in new[] { "CheckSearchSettings", "SetSearchHelperConfiguration" })
+                typeof(SearchDialogForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, null);
+            searchHelper.Search();
+        }
+
         [Fact]
-        public void PrintoutSearch_FindsReceiptsWithTheItemOnBothCards()
+        public void PrintoutSearch_FindsReceiptsWithTheItemOnBothCardsAndDropsTheNameForAllPrintouts()
         {
             SearchHelper searchHelper = Helper("card", "card2");
-            searchHelper.SearchByPrints = true;
-            searchHelper.SearchReceipts = true;
-            searchHelper.SearchByItemName = true;
-            searchHelper.ItemName = "piwo";
+            using (SearchDialogForm dlg = new SearchDialogForm(searchHelper))
+            {
+                MainWindowTests.Find<RadioButton>(dlg, "receiptRadioButton").Checked = true;
+                MainWindowTests.Find<TextBox>(dlg, "itemNameTextBox").Text = "piwo";
+                Search(dlg, searchHelper);
+                Assert.Equal(new List<int> { 17, 36 }, Found(searchHelper));
 
-            searchHelper.Search();
+                MainWindowTests.Find<RadioButton>(dlg, "printRadioButton").Checked = true;
+                MainWindowTests.Find<TextBox>(dlg, "fromPrintNumberTextBox").Text = "20";
+                Search(dlg, searchHelper);
+                Assert.Equal(new List<int> { 20 }, Found(searchHelper));
+            }
 
-            Assert.Equal(new List<int> { 17, 36 }, Found(searchHelper));
+            // The found days keep what the verification and the printing read.
+            FileItem found = searchHelper.FoundCarriers[0].FileItems[0];
+            FileItem day = searchHelper.SearchCarriers[0].FileItems.Find(f => f.DayNumber == found.DayNumber);
+            Assert.Equal(day.DatFileSign, found.DatFileSign);
+            Assert.Equal(day.CarrierPath, found.CarrierPath);
         }
 
         [Fact]
@@ -71,6 +94,19 @@ namespace EjViewer.Tests
             searchHelper.VatRates = new List<string> { "E" };
             searchHelper.Search();
             Assert.Equal(new List<int> { 5, 13, 18, 36 }, Found(searchHelper));
+        }
+
+        [Fact]
+        public void DateSearch_KeepsTheFirstDayOfARangeThatStartsAtATimeOfDay()
+        {
+            SearchHelper searchHelper = Helper("card");
+            searchHelper.SearchByDaysDate = true;
+            searchHelper.FromDayDate = new DateTime(2024, 3, 4, 10, 0, 0);
+            searchHelper.ToDayDate = new DateTime(2024, 3, 5);
+
+            searchHelper.Search();
+
+            Assert.Equal(new[] { 1, 2 }, searchHelper.FoundCarriers.SelectMany(c => c.FileItems).Select(f => f.DayNumber).ToArray());
         }
 
         [Fact]
@@ -103,6 +139,12 @@ namespace EjViewer.Tests
             Assert.Contains("Ilość paragonów                       10", text);
             Assert.Contains("Anulowane paragony                     3", text);
             Assert.True(InterimReport.interimreport);
+        }
+
+        [Fact]
+        public void VatRate_ReadsALumpSumRateAfterItsLetter()
+        {
+            Assert.Equal(0.08, new VatRate("R8.00", false).VatRateValue, 6);
         }
     }
 }
