@@ -69,26 +69,26 @@ namespace EjViewer.COM
             get
             {
                 List<string> names = new List<string>();
-                string[] ss = SerialPort.GetPortNames();
+                string[] portNames = SerialPort.GetPortNames();
 
                 names.Clear();
-                foreach (string s in ss)
+                foreach (string portName in portNames)
                 {
-                    String rS1, rS2, uS;
+                    String cleanName, shortName;
 
                     // Port names are upper-cased, stripped to letters, digits and '/', and cut
                     // after the first run of digits. For example, "com12a" becomes "COM12" and
                     // "COM3" stays "COM3".
-                    rS1 = Regex.Replace(s.ToUpper(), "[^0-9A-Z/]", "");
-                    rS2 = "";
-                    bool fS = false;
-                    for (int i = 0; i < rS1.Length; i++)
+                    cleanName = Regex.Replace(portName.ToUpper(), "[^0-9A-Z/]", "");
+                    shortName = "";
+                    bool digitFound = false;
+                    for (int i = 0; i < cleanName.Length; i++)
                     {
-                        if (fS && !Char.IsDigit(rS1[i])) break;
-                        rS2 += rS1[i];
-                        if (Char.IsDigit(rS1[i])) fS = true;
+                        if (digitFound && !Char.IsDigit(cleanName[i])) break;
+                        shortName += cleanName[i];
+                        if (Char.IsDigit(cleanName[i])) digitFound = true;
                     }
-                    names.Add(rS2);
+                    names.Add(shortName);
                 }
                 try {
                     ManagementObjectSearcher searcher =
@@ -97,22 +97,22 @@ namespace EjViewer.COM
                     foreach (ManagementObject queryObj in
                     searcher.Get())
                     {
-                        String sP1, sN, sDi;
+                        String pnpDeviceId, deviceName, deviceId;
 
-                        sP1 = queryObj["PNPDeviceID"].ToString().ToUpper();
-                        sN = queryObj["Name"].ToString().ToUpper();
-                        sDi = queryObj["DeviceId"].ToString().ToUpper();
+                        pnpDeviceId = queryObj["PNPDeviceID"].ToString().ToUpper();
+                        deviceName = queryObj["Name"].ToString().ToUpper();
+                        deviceId = queryObj["DeviceId"].ToString().ToUpper();
                         // WMI entries replace the names found above. USB ports with the two listed
                         // vendor IDs get a "USB/" prefix, and Bluetooth ports get "BT/", so the UI
                         // can tell them apart.
-                        if (names.Contains(sDi)) names.Remove(sDi);
-                        if (Regex.Match(sP1, @"USB.*VID.0483").Success ||
-                            Regex.Match(sP1, @"USB.*VID.0525").Success)
-                            names.Add("USB/" + sDi);
-                        else if (sN.ToLower().IndexOf("bluetooth") >= 0)
-                            names.Add("BT/" + sDi);
+                        if (names.Contains(deviceId)) names.Remove(deviceId);
+                        if (Regex.Match(pnpDeviceId, @"USB.*VID.0483").Success ||
+                            Regex.Match(pnpDeviceId, @"USB.*VID.0525").Success)
+                            names.Add("USB/" + deviceId);
+                        else if (deviceName.ToLower().IndexOf("bluetooth") >= 0)
+                            names.Add("BT/" + deviceId);
                         else
-                            names.Add(sDi);
+                            names.Add(deviceId);
                     }
                     names.Sort();
                     return names;
@@ -232,7 +232,7 @@ namespace EjViewer.COM
         static COMModule()
         {
             // odczyt z pliku konfiguracyjnego ile czasu oczekiwania na odpowiedź
-            string timeout = EjConfiguration.ReadAppSetting("timeout");
+            string timeout = EjConfiguration.ReadAppSetting(EjConfiguration.TIMEOUT_KEY);
 
             // A timeout value that cannot be parsed keeps the 3000 ms default and is not written
             // back. Only a missing value is saved.
@@ -248,7 +248,7 @@ namespace EjViewer.COM
             else
             {
                 // ustawienie czasu domyślnego, czyli 3 sekundy
-                EjConfiguration.SaveAppSetting("timeout", comTimeOut.ToString());
+                EjConfiguration.SaveAppSetting(EjConfiguration.TIMEOUT_KEY, comTimeOut.ToString());
             }
 
             worker.DoWork += new DoWorkEventHandler(worker_DoWork);
@@ -403,13 +403,13 @@ namespace EjViewer.COM
                     // If the legacy identify reply named an unknown device code,
                     // ReadResponseForIdentifyDevice set newPrinter. Identification is then retried
                     // once over the STX protocol before giving up.
-                    if (deviceInfo != null && deviceInfo.Model == "Nieznane urządzenie" && newPrinter == true)
+                    if (deviceInfo != null && deviceInfo.Model == COMProtocol.UNKNOWN_DEVICE && newPrinter == true)
                     {
                         mobileCR = true;
                         newPrinter = false;
                         error = IdentifyDevice(out deviceInfo);
                     }
-                    if (error == 0x06)
+                    if (error == COMProtocol.ack)
                     {
                         if (deviceInfo != null)
                         {
@@ -431,15 +431,15 @@ namespace EjViewer.COM
                         // The parity that worked is saved, but only after identification
                         // succeeded. Other parities are not stored.
                         if (port.Parity==Parity.Even)
-                            EjConfiguration.SaveAppSetting("parity", Texts.TEXT_PARZYSTE);
+                            EjConfiguration.SaveAppSetting(EjConfiguration.PARITY_KEY, Texts.TEXT_PARZYSTE);
                         if (port.Parity == Parity.None)
-                            EjConfiguration.SaveAppSetting("parity", "brak");
+                            EjConfiguration.SaveAppSetting(EjConfiguration.PARITY_KEY, Texts.TEXT_BRAK);
                     }
 
                     // The port stays open only when both identify and unique-number retrieval
                     // return 0x06. Otherwise it is closed, so IsOpen never reports a
                     // half-identified device.
-                    if (error == 0x06)
+                    if (error == COMProtocol.ack)
                     {
                         // port COM został otwarty, wyzwalamy zdarzenie
                         if (port != null && port.IsOpen)
@@ -519,7 +519,7 @@ namespace EjViewer.COM
                 {
                     // Each write is guarded separately, so if the port closes partway through, the
                     // rest of the frame is skipped instead of throwing.
-                    byte[] start = { 0x02 };
+                    byte[] start = { COMProtocol.stx };
                     port.Write(start, 0, start.Length);
                 }
 
@@ -541,7 +541,7 @@ namespace EjViewer.COM
                 }
                 if (port != null && port.IsOpen)
                 {
-                    byte[] end = { 0x03 };
+                    byte[] end = { COMProtocol.etx };
                     port.Write(end, 0, end.Length);
                 }
                 if (port != null && port.IsOpen)
@@ -639,7 +639,7 @@ namespace EjViewer.COM
                 // dataBytes a length of -1, which throws here; the exception is logged and nothing
                 // is written.
                 byte[] frame = new byte[headerBytes.Length + dataBytes.Length+1+2+4];
-                frame[0] = 0x02;
+                frame[0] = COMProtocol.stx;
                 i = 1;
                 Array.Copy(headerBytes, 0, frame, i, headerBytes.Length);
                 i += headerBytes.Length;
@@ -656,7 +656,7 @@ namespace EjViewer.COM
                 frame[frame.Length - 4] = checksum[1];
                 frame[frame.Length - 3] = checksum[2];
                 frame[frame.Length - 2] = checksum[3];
-                frame[frame.Length - 1] = 0x03;
+                frame[frame.Length - 1] = COMProtocol.etx;
                 if (port != null && port.IsOpen)
                 {
                     port.Write(frame, 0, frame.Length);
@@ -825,7 +825,7 @@ namespace EjViewer.COM
                 {
                     byte[] d;
                     identifyResult = receiveSTX(out d);
-                    if (identifyResult != 6)
+                    if (identifyResult != COMProtocol.ack)
                     {
                         deviceInfo = null;
                         return identifyResult;
@@ -866,8 +866,8 @@ namespace EjViewer.COM
                     // STX devices report no letter or version, so fixed values 1 and 65 are used.
                     deviceInfo = new DeviceInfo(device,
                                                 deviceModel,
-                                                (byte)1,
-                                                (byte)65);
+                                                1,
+                                                65);
                 }
                 else
                 {
@@ -895,7 +895,7 @@ namespace EjViewer.COM
                     // For these legacy device codes, the STX protocol is probed as well. If the
                     // device answers it, the STX identity replaces the legacy one and mobileCR
                     // stays true, so later commands use STX frames.
-                    if (identifyResult == 6 && (deviceInfo.Device == 160 || deviceInfo.Device == 124 || deviceInfo.Device == 129 || deviceInfo.Device ==130))
+                    if (identifyResult == COMProtocol.ack && (deviceInfo.Device == 160 || deviceInfo.Device == 124 || deviceInfo.Device == 129 || deviceInfo.Device ==130))
                     {
                         bool oldMobileCR=mobileCR;
                         mobileCR = true;
@@ -908,10 +908,10 @@ namespace EjViewer.COM
                         port.ReadTimeout = comTimeOut = 500;
                         // The recursive call enters the mobileCR branch, because mobileCR was set
                         // just above (unless bDF5E is set).
-                        if (IdentifyDevice(out di) == 6)
+                        if (IdentifyDevice(out di) == COMProtocol.ack)
                         {
                             deviceInfo = di;
-                            identifyResult = 6;
+                            identifyResult = COMProtocol.ack;
                         }
                         else
                             mobileCR = oldMobileCR;
@@ -937,7 +937,7 @@ namespace EjViewer.COM
             for (k = 0; k < 10; ++k)
             {
                 for (i = 0; i < responseBuffer.Length; ++i)
-                    if (responseBuffer[i] == 0x03)
+                    if (responseBuffer[i] == COMProtocol.etx)
                         break;
                 if (i != responseBuffer.Length)
                     break;
@@ -954,12 +954,12 @@ namespace EjViewer.COM
             // After 10 polls of about 20 ms each with no ETX in the buffer, the reply counts as
             // incomplete and 160 is returned. dane is still filled from whatever the buffer holds.
             if (k == 10)
-                return 160;
+                return (byte)ResponseCodes.ETXMissing;
             // The reply must echo the header of the request just sent. This stops a late answer to
             // an earlier command, which has a smaller commandID, from being taken as the current
             // one.
             if (getCommandID(dane)!=commandID.ToString())
-                return 114;
+                return (byte)ResponseCodes.CannotExecute;
             byte[] x = crc.ComputeChecksumBytes(dane);
             // Received checksum characters are lowercased before they are compared, so the device
             // may send upper or lower case. The computed bytes are compared exactly as
@@ -1014,7 +1014,7 @@ namespace EjViewer.COM
 			// A legacy identify reply must be exactly 4 bytes: ACK, device code, letter, version.
 			// Any other length returns the first byte without deviceInfo, so callers must check
 			// deviceInfo for null.
-			if (error == 0x06 && responseBufferIndex == 4)
+			if (error == COMProtocol.ack && responseBufferIndex == 4)
 		    {
                 string deviceModel;
                 if (COMProtocol.models.ContainsKey(responseBuffer[1]))
@@ -1026,10 +1026,10 @@ namespace EjViewer.COM
                 {
 				    // This exact text is compared in Open to trigger the STX retry, so both places
 				    // must use the same string.
-				    deviceModel = "Nieznane urządzenie";
+				    deviceModel = COMProtocol.UNKNOWN_DEVICE;
                     newPrinter = true;
                 }
-				if (deviceModel != "Nieznane urządzenie")
+				if (deviceModel != COMProtocol.UNKNOWN_DEVICE)
 				{
                     byte letter = responseBuffer[2];
                     byte version = responseBuffer[3];
@@ -1076,7 +1076,7 @@ namespace EjViewer.COM
 		    // DF5E replies start with STX, so 0x02 here means a framed reply, not a timeout.
 		    // Success is reported as 0x06 only when at least 23 bytes arrived. The model is always
 		    // looked up under key 0xFF, and letter and version are fixed at 1 and 0x41.
-		    if (error == 0x02 && responseBufferIndex >= 6)
+		    if (error == COMProtocol.stx && responseBufferIndex >= 6)
 		    {
 				int index = 1;
 				byte crc = 0xFF;
@@ -1100,19 +1100,19 @@ namespace EjViewer.COM
 			    {
 				    string deviceModel;
 
-                    if (COMProtocol.models.ContainsKey((byte)(0xFF)))
+                    if (COMProtocol.models.ContainsKey(0xFF))
                     {
-                        deviceModel=COMProtocol.models[(byte)(0xFF)];
+                        deviceModel=COMProtocol.models[0xFF];
                     }
                     else
                     {
-                        deviceModel = "Nieznane urządzenie";
+                        deviceModel = COMProtocol.UNKNOWN_DEVICE;
                     }
 
 					byte letter = 1;
 					byte version = 0x41;
 
-				    deviceInfo = new DeviceInfo((byte)(0xFF),
+				    deviceInfo = new DeviceInfo(0xFF,
 											 deviceModel,
 											 letter,
 											 version);
@@ -1132,7 +1132,7 @@ namespace EjViewer.COM
 		    byte error = responseBuffer[0];
 		    Unique = null;
 
-		    if (error == 0x02 && responseBufferIndex >= 6)
+		    if (error == COMProtocol.stx && responseBufferIndex >= 6)
 		    {
 				int index = 1;
 				byte crc = 0xFF;
@@ -1285,7 +1285,7 @@ namespace EjViewer.COM
                     {
                         byte[] d;
                         uniqueResult = receiveSTX(out d);
-                        if (uniqueResult != 6)
+                        if (uniqueResult != COMProtocol.ack)
                             return uniqueResult;
                         string[] x = split(d);
                         for (int i = 0; i < x.Length; ++i)
@@ -1306,7 +1306,7 @@ namespace EjViewer.COM
                     if (uniqueNumber == null)
                     {
                         mobileCR = false;
-                        return 114;
+                        return (byte)ResponseCodes.CannotExecute;
                     }
                     return 0x6;
                 }
@@ -1408,7 +1408,7 @@ namespace EjViewer.COM
             byte response = responseBuffer[0];
 
             // znak ack
-            if (responseBuffer[0] == 0x06)
+            if (responseBuffer[0] == COMProtocol.ack)
             {
                 uniqueNumber = "";
 
@@ -1596,7 +1596,7 @@ namespace EjViewer.COM
                                 // it ends the single attempt as the response. Any other
                                 // receiveSTX result is returned as it is.
                                 response = result;
-                                if (result == 6)
+                                if (result == COMProtocol.ack)
                                         continue;
                                 else 
                                     return result;
@@ -1736,14 +1736,14 @@ namespace EjViewer.COM
                 {
                     byte[] d;
                     verifyResult = receiveSTX(out d);
-                    if (verifyResult != 6)
+                    if (verifyResult != COMProtocol.ack)
                         return verifyResult;
                     string[] x = split(d);
                     // A positive result is only a reply whose data begins with a separator
                     // followed by the field "F1". Any other well-formed reply is reported as 135.
                     if (x.Length > 1 && x[0] == "" && x[1] == "F1")
                         return 0;
-                    return 135;
+                    return (byte)ResponseCodes.SHAVerifyError;
                 }
                 return verifyResult;
             }
@@ -2090,7 +2090,7 @@ namespace EjViewer.COM
                 // instruction, anything other than STX stops the second frame from being sent.
                 if (responseBufferIndex > 5)
                 {
-                    if (instructionNumber == 1 && responseBuffer[0] != 0x02)
+                    if (instructionNumber == 1 && responseBuffer[0] != COMProtocol.stx)
                     {
                         stopSending = true;
                     }
@@ -2104,7 +2104,7 @@ namespace EjViewer.COM
                     // For legacy devices any first byte releases the wait. After instruction 1, a
                     // non-ACK reply makes the caller skip the checksum payload and return that
                     // byte.
-                    if (instructionNumber == 1 && responseBuffer[0] != 0x06)
+                    if (instructionNumber == 1 && responseBuffer[0] != COMProtocol.ack)
                     {
                         stopSending = true;
                     }
@@ -2124,7 +2124,7 @@ namespace EjViewer.COM
                 {
                     // Any first byte other than STX (DF5E) or ACK (legacy) sets stopSending, so
                     // the report request is not sent after a failed status check.
-                    if (responseBuffer[0] != 0x02)
+                    if (responseBuffer[0] != COMProtocol.stx)
                     {
                         stopSending = true;
                     }
@@ -2135,7 +2135,7 @@ namespace EjViewer.COM
             {
                 if (responseBufferIndex > 0)
                 {
-                    if (responseBuffer[0] != 0x06)
+                    if (responseBuffer[0] != COMProtocol.ack)
                     {
                         stopSending = true;
                     }
@@ -2192,12 +2192,12 @@ namespace EjViewer.COM
                 {
                     byte[] d;
                     identifyResult = receiveSTX(out d);
-                    if (identifyResult != 6)
+                    if (identifyResult != COMProtocol.ack)
                         return identifyResult;
                     string[] x = split(d);
                     if (x.Length > 1 && x[0] == "" && x[1] == "F1")
                         return 0;
-                    return 135;
+                    return (byte)ResponseCodes.SHAVerifyError;
                 }
                 return identifyResult;
 

@@ -107,7 +107,7 @@ namespace EjViewer.Forms
       InitializeComponent();
 
       //uaktywnia opcję weryfikacji plików xml i dat - domyślnie prawda po aktywacji opcji w konfiguracji
-      string chkIdx = EjConfiguration.ReadAppSetting("indexDatVerifyEnabled").ToLower();
+      string chkIdx = EjConfiguration.ReadAppSetting(EjConfiguration.INDEX_DAT_VERIFY_ENABLED_KEY).ToLower();
       // The checkbox is checked by default. Load copies its state into verfyXmlFiles even when it
       // stays hidden, so xml checks run unless it is shown and unticked.
       if (!string.IsNullOrEmpty(chkIdx) && chkIdx.Equals("true"))
@@ -148,7 +148,7 @@ namespace EjViewer.Forms
         verifyFileItem.VerifiedPerModel = VerifiedStatus.Valid;
         UpdateStatusRichTextBox(Texts.TEXT_PODPIS_POPRAWNY2, Color.Green);
       }
-      else if (response == 135)
+      else if (response == (byte)ResponseCodes.SHAVerifyError)
       {
         listaDobNiezweryfikowanych.Add(verifyFileItem.DayNumber.ToString());
         verifyFileItem.VerifiedPerModel = VerifiedStatus.Invalid;
@@ -177,7 +177,7 @@ namespace EjViewer.Forms
         verifyFileItem.VerifiedPerSpecimen = VerifiedStatus.Valid;
         UpdateStatusRichTextBox(Texts.TEXT_PODPIS_POPRAWNY2, Color.Green);
       }
-      else if (response == 135)
+      else if (response == (byte)ResponseCodes.SHAVerifyError)
       {
         listaDobNiezweryfikowanych.Add(verifyFileItem.DayNumber.ToString());
         verifyFileItem.VerifiedPerSpecimen = VerifiedStatus.Invalid;
@@ -440,7 +440,7 @@ namespace EjViewer.Forms
         {
           ls += l + "\n";
         }
-        MessageBox.Show("Doby niezweryfikowane prawidłowo:\n"+ ls);
+        MessageBox.Show(Texts.TEXT_BLAD_WERYFIKACJI_DLA_DOB+ ls);
       }
       else if (e.Error != null)
       {
@@ -448,7 +448,7 @@ namespace EjViewer.Forms
       }
       else if (!verifyingBroken)
       {
-        MessageBox.Show("Weryfikacja zakończona prawidłowo");
+        MessageBox.Show(Texts.TEXT_WERYFIKACJA_PRAWIDLOWA);
       }
     }
 
