@@ -202,8 +202,8 @@ namespace EjViewer.Forms
             {
                 // The error icon is attached to the "from" label, not to the text boxes, whichever
                 // bound is at fault.
-                dayNumberErrorProvider.SetIconAlignment((Control)fromDayNumberLabel, ErrorIconAlignment.MiddleLeft);
-                dayNumberErrorProvider.SetError((Control)fromDayNumberLabel, message);
+                dayNumberErrorProvider.SetIconAlignment(fromDayNumberLabel, ErrorIconAlignment.MiddleLeft);
+                dayNumberErrorProvider.SetError(fromDayNumberLabel, message);
                 // Setting Tag is what marks this range as invalid for ValidateRange.
                 dayNumberErrorProvider.Tag = fromDayNumberLabel;
             }
@@ -245,8 +245,8 @@ namespace EjViewer.Forms
             if (toDateTimePicker.Value.Date < FROM_DATE)
             {
                 valid = false;
-                printDateErrorProvider.SetIconAlignment((Control)fromDateLabel, ErrorIconAlignment.MiddleLeft);
-                printDateErrorProvider.SetError((Control)fromDateLabel, Texts.TEXT_DATA_POCZATKOWA_MUSI);
+                printDateErrorProvider.SetIconAlignment(fromDateLabel, ErrorIconAlignment.MiddleLeft);
+                printDateErrorProvider.SetError(fromDateLabel, Texts.TEXT_DATA_POCZATKOWA_MUSI);
                 printDateErrorProvider.Tag = fromDateLabel;
             }
 
@@ -479,7 +479,7 @@ namespace EjViewer.Forms
                     }
                     else if (fileItem.CorruptedFile)
                     {
-                        reportRichTextBox.AppendText(String.Format("Karta: {0}\nUszkodzony raport dobowy nr: {1}\n",
+                        reportRichTextBox.AppendText(String.Format(Texts.TEXT_KARTA_USZKODZONY_RAPORT,
                             carrier.CarrierLabel, fileItem.DayNumber));
                         return false;
                     }

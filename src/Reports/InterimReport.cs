@@ -314,7 +314,7 @@ namespace EjViewer.Reports
             // carriers is used here without a check, and TotalFileItems() is the divisor. With
             // zero items the step becomes infinity, not an exception, because the division is
             // floating-point.
-            percentDayStep = 100.0 / (double)carriers.TotalFileItems();
+            percentDayStep = 100.0 / carriers.TotalFileItems();
         }
 
         private void UpdateProgressPercent()
@@ -663,12 +663,12 @@ namespace EjViewer.Reports
                 string _lineDate="";
                 string _periodInfo=Texts.TEXT_ZADANY_ZAKRES;
                 
-                // typRaportu selects how the requested range is described: 2 means the whole
-                // memory, with no date line; 1 means a date range; any other value means a
-                // day-number range.
-                if (InterimReportDialogForm.typRaportu == 2)
+                // typRaportu selects how the requested range is described: raportCalosci means
+                // the whole memory, with no date line; raportWgDat means a date range; any other
+                // value means a day-number range.
+                if (InterimReportDialogForm.typRaportu == InterimReportDialogForm.raportCalosci)
                     _periodInfo += " "+Texts.TEXT_ZADANY_ZAKRES_CALOSC;
-                else if (InterimReportDialogForm.typRaportu == 1)
+                else if (InterimReportDialogForm.typRaportu == InterimReportDialogForm.raportWgDat)
                     _lineDate = String.Format(RANGE_DATE_LINE, fromDate.Year % 100, fromDate.Month, fromDate.Day, toDate.Year % 100, toDate.Month, toDate.Day);
                 else
                     _lineDate = String.Format(RANGE_DAY_NUMBER_LINE, fromDayNumber, toDayNumber);
@@ -734,7 +734,7 @@ namespace EjViewer.Reports
                         // without the percent sign.
                         if (vatRate.IsRyczalt && !vatRate.VatRateName.StartsWith("R"))
                         {
-                            reportLines.Add(new ReportLine(String.Format("         PTU {0} \t{1,5:0.00}%\n", vatRate.VatRateName+"-"+"RYCZAŁT".ToLower(), vatRate.VatRateValueText)));
+                            reportLines.Add(new ReportLine(String.Format(Texts.TEXT_PTU_RYCZALT, vatRate.VatRateName+"-"+Texts.TEXT_RYCZALT_PTU.ToLower(), vatRate.VatRateValueText)));
                         }
                         else if (vatRate.IsRyczalt )
                         {
@@ -783,7 +783,7 @@ namespace EjViewer.Reports
             // Raport uszkodzony
             if (fileItem.CorruptedFile)
             {
-                UpdateProgress(String.Format("Karta: {0}\nUszkodzony raport dobowy nr: {1}\n", carrier.CarrierLabel, fileItem.DayNumber));
+                UpdateProgress(String.Format(Texts.TEXT_KARTA_USZKODZONY_RAPORT, carrier.CarrierLabel, fileItem.DayNumber));
                 cancelReport = true;
                 return;
             }
@@ -1433,7 +1433,7 @@ namespace EjViewer.Reports
                     {
 
                         reportLines.Add(new ReportLine(
-                            string40( "Sprzed. opod.PTU " + vatRate.VatRateName.Replace("+", ""), (vatRate.RcptTot - vatRate.RcptVat)))
+                            string40( Texts.TEXT_SPRZED_OPOD_PTU_40 + vatRate.VatRateName.Replace("+", ""), (vatRate.RcptTot - vatRate.RcptVat)))
                             );
 
                         if (!vatRate.IsRyczalt)

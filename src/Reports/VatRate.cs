@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using EjViewer.Text;
 
 namespace EjViewer.Reports
 {
@@ -118,7 +119,7 @@ namespace EjViewer.Reports
                     // keeps that text instead of overwriting it with "ZW.PTU".
                     if (vatRateText.Contains(ZWPTU))
                     {
-                        vatRateValueText = "RYCZAŁT";
+                        vatRateValueText = Texts.TEXT_RYCZALT_PTU;
                         vatRateName = LITERA_R;
                     }
                     else if (vatRateText.StartsWith(LITERA_R))
@@ -146,7 +147,7 @@ namespace EjViewer.Reports
                 isDefined = true;
                 isZWPTU = true;
 
-                if (vatRateValueText != "RYCZAŁT")
+                if (vatRateValueText != Texts.TEXT_RYCZALT_PTU)
                     vatRateValueText = ZWPTU_VAT_RATE;
             }
             else
