@@ -296,7 +296,7 @@ namespace EjViewer.Forms
     {
       EjPrintDocument document = new EjPrintDocument();
       document.ReportLines = new List<ReportLine>();
-      document.x10Lines = new List<X10Line>();
+      document.X10Lines = new List<X10Line>();
 
       bardzoSzerokiWydruk = false;
       foreach (X10Line line in currentPrintLines)
@@ -306,7 +306,7 @@ namespace EjViewer.Forms
           bardzoSzerokiWydruk = true;
         document.ReportLines.Add(new ReportLine(text));
         // PrintLine inserts chunks into the lines it is given.
-        document.x10Lines.Add(new X10Line(line));
+        document.X10Lines.Add(new X10Line(line));
       }
 
       // A report sets this flag and never clears it; a printout's footer is not a report's.

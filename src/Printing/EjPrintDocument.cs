@@ -48,7 +48,7 @@ namespace EjViewer.Printing
         private int printeLineNumber;
 
         List<ReportLine> reportLines;
-        List<X10Line> X10Lines;
+        List<X10Line> x10Lines;
         /// <summary>
         /// Static: when true, lines are drawn as plain text and x10Lines is not used.
         /// </summary>
@@ -64,10 +64,10 @@ namespace EjViewer.Printing
             set { reportLines = value; }
         }
 
-        public List<X10Line> x10Lines
+        public List<X10Line> X10Lines
         {
-            get { return X10Lines; }
-            set { X10Lines = value; }
+            get { return x10Lines; }
+            set { x10Lines = value; }
         }
 
         #endregion
@@ -159,12 +159,12 @@ namespace EjViewer.Printing
                 }
                 else
                 {
-                    String my_line = line.Substring(0, plusPos);
-                    PrintLine(graphics, xPos + columnNumber * columnWidth, yPos, my_line);
+                    String linePart = line.Substring(0, plusPos);
+                    PrintLine(graphics, xPos + columnNumber * columnWidth, yPos, linePart);
                     yPos += lineHeight;
 
-                     my_line = line.Substring(plusPos).PadLeft(41);
-                    PrintLine(graphics, xPos + columnNumber * columnWidth, yPos, my_line);
+                     linePart = line.Substring(plusPos).PadLeft(41);
+                    PrintLine(graphics, xPos + columnNumber * columnWidth, yPos, linePart);
                     yPos += lineHeight;
                     // A split line counts as two rows, so a page can end one row past
                     // maxPageLines.
@@ -215,12 +215,12 @@ namespace EjViewer.Printing
             
             // The program version is appended to the footer text; the footer's format placeholder
             // receives the current time.
-            String my_new_data_only = Assembly.GetCallingAssembly().GetName().Version.ToString();
+            String programVersion = Assembly.GetCallingAssembly().GetName().Version.ToString();
 
             if (notVerified)
-                en = Texts.TEXT_wWYGENEROWANO_W_PROG + my_new_data_only;
+                en = Texts.TEXT_wWYGENEROWANO_W_PROG + programVersion;
             else
-                en = Texts.TEXT_wWYGENEROWANO_W_PROG + my_new_data_only + Texts.TEXT_WYDRUK_NIE_ZWERYFIKOWANY;
+                en = Texts.TEXT_wWYGENEROWANO_W_PROG + programVersion + Texts.TEXT_WYDRUK_NIE_ZWERYFIKOWANY;
             
             
             graphics.DrawString(string.Format(en, DateTime.Now.ToString()), normalFont, Brushes.Black, xPos, yPos);
@@ -285,11 +285,11 @@ namespace EjViewer.Printing
                         if (text.StartsWith(Texts.TEXT_SUMA))
                         {
                             int ls = text.LastIndexOf(' ');
-                            String vv2 = text.Substring(ls);
-                            float pos1 = graphics.MeasureString(vv2, bold24Font).Width;
+                            String amount = text.Substring(ls);
+                            float pos1 = graphics.MeasureString(amount, bold24Font).Width;
                             float total = graphics.MeasureString(sampleLine.Substring(0, 42), normalFont).Width;
                             graphics.DrawString(text.Substring(0, text.IndexOf(' ')), bold24Font, Brushes.Black, xPos, yPos - 5);
-                            graphics.DrawString(vv2, bold24Font, Brushes.Black, xPos + total-pos1, yPos - 5);
+                            graphics.DrawString(amount, bold24Font, Brushes.Black, xPos + total-pos1, yPos - 5);
                         }
                         else
                         {

@@ -34,11 +34,11 @@ namespace EjViewer.Tests
 
                 EjPrintDocument document = form.CreatePrintDocument();
 
-                Assert.Equal(document.ReportLines.Count, document.x10Lines.Count);
-                List<int> large = Enumerable.Range(0, document.x10Lines.Count).Where(i => document.x10Lines[i].printLine.Any(c => c.generator == 33)).ToList();
+                Assert.Equal(document.ReportLines.Count, document.X10Lines.Count);
+                List<int> large = Enumerable.Range(0, document.X10Lines.Count).Where(i => document.X10Lines[i].printLine.Any(c => c.generator == 33)).ToList();
                 Assert.Single(large);
                 Assert.StartsWith("SUMA PLN", document.ReportLines[large[0]].Line);
-                Assert.Equal(0, document.x10Lines[large[0] + 1].printLine[0].generator);
+                Assert.Equal(0, document.X10Lines[large[0] + 1].printLine[0].generator);
                 Assert.False(EjViewerForm.bardzoSzerokiWydruk);
                 Assert.False(InterimReport.interimreport);
                 Assert.Equal(1, Pages(document));
@@ -52,14 +52,14 @@ namespace EjViewer.Tests
         {
             EjPrintDocument document = new EjPrintDocument();
             document.ReportLines = new List<ReportLine>();
-            document.x10Lines = new List<X10Line>();
+            document.X10Lines = new List<X10Line>();
             for (int i = 0; i < count; i++)
             {
                 X10Line line = new X10Line();
                 for (int c = 0; c < chunks.Length; c += 2)
                     line.addLine(chunks[c], byte.Parse(chunks[c + 1]));
                 document.ReportLines.Add(new ReportLine(string.Concat(line.printLine.Select(chunk => chunk.txt))));
-                document.x10Lines.Add(line);
+                document.X10Lines.Add(line);
             }
             return document;
         }
