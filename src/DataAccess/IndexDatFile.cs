@@ -482,13 +482,13 @@ namespace EjViewer.DataAccess
 						{
 							// Cancelled-receipt search keeps only receipts whose Canceled flag is
 							// not "N".
-							if (searchConfig.SearchByCanceledReceipts && (printItem.Canceled == "N" || printItem.PrintoutName != "rcpt"))
+							if (searchConfig.SearchByCanceledReceipts && (printItem.Canceled == "N" || printItem.PrintoutName != XMLDAT_RCPT))
 							{
 								continue;
 							}
 
 							// Search only in receipts
-							if (searchConfig.SearchByReceipts && printItem.PrintoutName != "rcpt")
+							if (searchConfig.SearchByReceipts && printItem.PrintoutName != XMLDAT_RCPT)
 							{
 								continue;
 							}

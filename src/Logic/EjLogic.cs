@@ -137,20 +137,20 @@ namespace EjViewer.Logic
         /// </summary>
         public static byte[] GetPrint(string carrierFolderPath, string datFilePath, long printBeginPosition, long printEndPosition)
         {
-            DatFile datFolder = new DatFile(carrierFolderPath);
-            return datFolder.GetPrint(datFilePath, printBeginPosition, printEndPosition);
+            DatFile datFile = new DatFile(carrierFolderPath);
+            return datFile.GetPrint(datFilePath, printBeginPosition, printEndPosition);
         }
 
         public static string GetDatFileSha(string carrierFolderPath, string datFilePath)
         {
-            DatFile datFolder = new DatFile(carrierFolderPath);
-            return datFolder.GetFileSha(datFilePath);
+            DatFile datFile = new DatFile(carrierFolderPath);
+            return datFile.GetFileSha(datFilePath);
         }
 
         public static string GetPrintSha(string carrierFolderPath, string datFilePath, long printBeginPosition, long printEndPosition)
         {
-            DatFile datFolder = new DatFile(carrierFolderPath);
-            return datFolder.GetPrintSha(datFilePath, printBeginPosition, printEndPosition);
+            DatFile datFile = new DatFile(carrierFolderPath);
+            return datFile.GetPrintSha(datFilePath, printBeginPosition, printEndPosition);
         }
 
         /// <summary>
@@ -159,14 +159,14 @@ namespace EjViewer.Logic
         /// </summary>
         public static string GetDatFileSha(string carrierFolderPath, string datFilePath, ref SHA1Context carrierContext, ref string carriersha)
         {
-            DatFile datFolder = new DatFile(carrierFolderPath);
-            return datFolder.GetDatFileSha(datFilePath, ref carrierContext, ref carriersha);
+            DatFile datFile = new DatFile(carrierFolderPath);
+            return datFile.GetDatFileSha(datFilePath, ref carrierContext, ref carriersha);
         }
 
         public static string GetDatFile(string carrierFolderPath, string datFilePath)
         {
-            DatFile datFolder = new DatFile(carrierFolderPath);
-            return datFolder.GetDatFile(datFilePath);
+            DatFile datFile = new DatFile(carrierFolderPath);
+            return datFile.GetDatFile(datFilePath);
         }
 
         public static string GetIndexDatFileSha(string carrierFolderPath, string datFilePath)
