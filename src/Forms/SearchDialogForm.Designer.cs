@@ -32,7 +32,7 @@ namespace EjViewer.Forms
             this.CRRateCheckBox = new System.Windows.Forms.CheckBox();
             this.GRRateCheckBox = new System.Windows.Forms.CheckBox();
             this.FRateCheckBox = new System.Windows.Forms.CheckBox();
-            this.label11 = new System.Windows.Forms.Label();
+            this.vatRateLabel = new System.Windows.Forms.Label();
             this.ERateCheckBox = new System.Windows.Forms.CheckBox();
             this.ARateCheckBox = new System.Windows.Forms.CheckBox();
             this.BRateCheckBox = new System.Windows.Forms.CheckBox();
@@ -41,7 +41,7 @@ namespace EjViewer.Forms
             this.GRateCheckBox = new System.Windows.Forms.CheckBox();
             this.namePanel = new System.Windows.Forms.Panel();
             this.itemNameTextBox = new EjViewer.Controls.TextBoxEx();
-            this.label10 = new System.Windows.Forms.Label();
+            this.itemNameLabel = new System.Windows.Forms.Label();
             this.datePanel = new System.Windows.Forms.Panel();
             this.toDateCheckBox = new System.Windows.Forms.CheckBox();
             this.fromDateCheckBox = new System.Windows.Forms.CheckBox();
@@ -138,7 +138,7 @@ namespace EjViewer.Forms
             this.vatPanel.Controls.Add(this.CRRateCheckBox);
             this.vatPanel.Controls.Add(this.GRRateCheckBox);
             this.vatPanel.Controls.Add(this.FRateCheckBox);
-            this.vatPanel.Controls.Add(this.label11);
+            this.vatPanel.Controls.Add(this.vatRateLabel);
             this.vatPanel.Controls.Add(this.ERateCheckBox);
             this.vatPanel.Controls.Add(this.ARateCheckBox);
             this.vatPanel.Controls.Add(this.BRateCheckBox);
@@ -251,14 +251,14 @@ namespace EjViewer.Forms
             this.FRateCheckBox.Text = "F";
             this.FRateCheckBox.UseVisualStyleBackColor = true;
             // 
-            // label11
+            // vatRateLabel
             // 
-            this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(22, 9);
-            this.label11.Name = "label11";
-            this.label11.Size = new System.Drawing.Size(70, 13);
-            this.label11.TabIndex = 12;
-            this.label11.Text = "Stawka VAT:";
+            this.vatRateLabel.AutoSize = true;
+            this.vatRateLabel.Location = new System.Drawing.Point(22, 9);
+            this.vatRateLabel.Name = "vatRateLabel";
+            this.vatRateLabel.Size = new System.Drawing.Size(70, 13);
+            this.vatRateLabel.TabIndex = 12;
+            this.vatRateLabel.Text = "Stawka VAT:";
             // 
             // ERateCheckBox
             // 
@@ -329,7 +329,7 @@ namespace EjViewer.Forms
             // namePanel
             // 
             this.namePanel.Controls.Add(this.itemNameTextBox);
-            this.namePanel.Controls.Add(this.label10);
+            this.namePanel.Controls.Add(this.itemNameLabel);
             this.namePanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.namePanel.Enabled = false;
             this.namePanel.Location = new System.Drawing.Point(3, 106);
@@ -345,14 +345,14 @@ namespace EjViewer.Forms
             this.itemNameTextBox.Size = new System.Drawing.Size(237, 20);
             this.itemNameTextBox.TabIndex = 0;
             // 
-            // label10
+            // itemNameLabel
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(14, 9);
-            this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(78, 13);
-            this.label10.TabIndex = 11;
-            this.label10.Text = "Nazwa towaru:";
+            this.itemNameLabel.AutoSize = true;
+            this.itemNameLabel.Location = new System.Drawing.Point(14, 9);
+            this.itemNameLabel.Name = "itemNameLabel";
+            this.itemNameLabel.Size = new System.Drawing.Size(78, 13);
+            this.itemNameLabel.TabIndex = 11;
+            this.itemNameLabel.Text = "Nazwa towaru:";
             // 
             // datePanel
             // 
@@ -717,9 +717,9 @@ namespace EjViewer.Forms
         private EjViewer.Controls.NumericTextBox fromPrintNumberTextBox;
         private System.Windows.Forms.DateTimePicker toDateTimePicker;
         private System.Windows.Forms.DateTimePicker fromDateTimePicker;
-        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label vatRateLabel;
         private EjViewer.Controls.TextBoxEx itemNameTextBox;
-        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label itemNameLabel;
         private System.Windows.Forms.RadioButton receiptRadioButton;
         private System.Windows.Forms.RadioButton printRadioButton;
         private System.Windows.Forms.CheckBox ARateCheckBox;

@@ -514,8 +514,8 @@ namespace EjViewer.Forms
                 if (!string.IsNullOrEmpty(this.fromDayNumberTextBox.Text) &&
                     !string.IsNullOrEmpty(this.toDayNumberTextBox.Text))
                 {
-                    int fromErrorNumber = Convert.ToInt32(this.fromDayNumberTextBox.Text);
-                    if (Convert.ToInt32(this.toDayNumberTextBox.Text) < fromErrorNumber)
+                    int fromNumber = Convert.ToInt32(this.fromDayNumberTextBox.Text);
+                    if (Convert.ToInt32(this.toDayNumberTextBox.Text) < fromNumber)
                     {
                         valid = false;
                         errorMesssage = Texts.TEXT_POCZATEK_ZAKRESU;
@@ -549,8 +549,8 @@ namespace EjViewer.Forms
                 if (!string.IsNullOrEmpty(this.toPrintNumberTextBox.Text) && 
                     !string.IsNullOrEmpty(this.fromPrintNumberTextBox.Text))
                 {
-                    int errorFromNumber = Convert.ToInt32(this.fromPrintNumberTextBox.Text);
-                    if (Convert.ToInt32(this.toPrintNumberTextBox.Text) < errorFromNumber)
+                    int fromNumber = Convert.ToInt32(this.fromPrintNumberTextBox.Text);
+                    if (Convert.ToInt32(this.toPrintNumberTextBox.Text) < fromNumber)
                     {
                         valid = false;
                         errorMessage = Texts.TEXT_POCZATEK_ZAKRESU;
@@ -592,8 +592,8 @@ namespace EjViewer.Forms
             // only "to before from" fails.
             if (!this.dayReportsRadioButton.Checked && this.toDateCheckBox.Checked && this.fromDateCheckBox.Checked)
             {
-                var errorFromDate = this.fromDateTimePicker.Value.Date;
-                if (this.toDateTimePicker.Value.Date < errorFromDate)
+                var fromDate = this.fromDateTimePicker.Value.Date;
+                if (this.toDateTimePicker.Value.Date < fromDate)
                 {
                     valid = false;
                     this.printDateErrorProvider.SetIconAlignment(this.fromDateCheckBox, ErrorIconAlignment.MiddleLeft);
