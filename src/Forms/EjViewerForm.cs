@@ -388,12 +388,12 @@ namespace EjViewer.Forms
       PrintItem printItem = GetCurrentPrintItem();
       PrintoutType printoutType = PrintoutType.AllPrintouts;
       int number = 0;
-      if (printItem != null && printItem.PrintoutName == "rcpt")
+      if (printItem != null && printItem.PrintoutName == IndexDatFile.XMLDAT_RCPT)
       {
         printoutType = PrintoutType.Receipt;
         number = printItem.DayNRcptClose;
       }
-      else if (printItem != null && printItem.PrintoutName == "rep.day")
+      else if (printItem != null && printItem.PrintoutName == IndexDatFile.XMLDAT_DAY)
       {
         printoutType = PrintoutType.DailyReport;
       }
